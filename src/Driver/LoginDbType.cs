@@ -1,0 +1,12 @@
+namespace QUADETRA.DataOutIn.Driver
+{
+    /// <summary>
+    /// The database types; each name is the middle of its radio buttons' names
+    /// ("radioBtnOracleClientFrom").
+    /// </summary>
+    public enum LoginDbType
+    {
+        OracleClient,
+        MySqlData
+    }
+}
