@@ -370,11 +370,11 @@ namespace QUADETRA.DataOutIn
         /// Reads every row of the table in one query and turns them into insert statements in the
         /// target's dialect.
         /// </summary>
-        public string GetInsertValueSql(LoginInfo info, string table)
+        public string GetInsertValueSql(LoginInfo info, string table, LoginDbType toType)
         {
             string sql = "SELECT * FROM "+table;
             IDataReader rd = GetReader(sql,info);
-            ICommand command = CommandFactory.CreateCommand( info.DbType);
+            ICommand command = CommandFactory.CreateCommand( toType);
             string insert = command.GetInsertValueSql(rd,table);
             rd.Close();
             rd.Dispose();
@@ -418,7 +418,7 @@ namespace QUADETRA.DataOutIn
                     {
                         script = GetTableScript(from, table);
                         sb.AppendLine(script);
-                        insert = GetInsertValueSql(from, table);
+                        insert = GetInsertValueSql(from, table, to.DbType);
                         sb.AppendLine(insert);
                     }
                 }
@@ -453,7 +453,7 @@ namespace QUADETRA.DataOutIn
                                 }
                             }
                         }
-                        tableComments = GetTableComment(to, table);
+                        tableComments = GetTableComment(from, table);
                         // When no table comment is found, the table name itself becomes the
                         // comment.
                         if (string.IsNullOrEmpty(tableComments))
@@ -462,7 +462,7 @@ namespace QUADETRA.DataOutIn
                         }
                         script = CreateScriptSql(to.DbType, cols, to.DataBase, table, tableComments);
                         sb.AppendLine(script);
-                        insert = GetInsertValueSql(from, table);
+                        insert = GetInsertValueSql(from, table, to.DbType);
                         sb.AppendLine(insert);
                     }
                 }

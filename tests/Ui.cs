@@ -36,8 +36,8 @@ namespace QUADETRA.DataOutIn.Tests
         }
 
         /// <summary>
-        /// Runs the action; the first modal dialog it opens is handed to answer from a WinForms
-        /// timer, since the action does not return while the dialog is open.
+        /// Runs the action; each modal dialog it opens is handed to answer from a WinForms timer,
+        /// since the action does not return while a dialog is open. Tells whether one opened.
         /// </summary>
         public static bool WithDialog(Action action, Action<Form> answer)
         {
@@ -49,7 +49,6 @@ namespace QUADETRA.DataOutIn.Tests
                 Form dialog = Application.OpenForms[Application.OpenForms.Count - 1];
                 if (dialog is FormMain)
                     return;
-                timer.Stop();
                 seen = true;
                 answer(dialog);
             };
