@@ -52,6 +52,6 @@ CREATE USER IF NOT EXISTS scott@'%' IDENTIFIED BY 'tiger';
 GRANT ALL ON orcl.* TO scott@'%';
 USE orcl;
 SQL
-  [ -f "$here/oracle/dictionary.sql" ] && cat "$here/oracle/dictionary.sql"
+  cat "$here/oracle/dictionary.sql"
 } | sql oracle
 echo "databases up: MySQL 127.0.0.1:3306, Oracle stand-in 127.0.0.1:1521"

@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
 using QUADETRA.DataOutIn.Driver;
-using QUADETRA.DataOutIn.LoginControls;
 using Xunit;
 
 namespace QUADETRA.DataOutIn.Tests
@@ -34,8 +33,8 @@ namespace QUADETRA.DataOutIn.Tests
             using (FormMain form = Ui.Start())
             {
                 Ui.Click(form, "radioBtnMySqlDataFrom");
-                mysql = Login(form, "pnlFrom");
-                oracle = Login(form, "pnlTo");
+                mysql = Ui.Login(form, "pnlFrom");
+                oracle = Ui.Login(form, "pnlTo");
             }
             Fixture(mysql, "emp_t", "CREATE TABLE emp_t (id INT NOT NULL PRIMARY KEY, name VARCHAR(50) COMMENT '名称',"
                 + " hired DATETIME, salary DECIMAL(10,2)) COMMENT='员工'");
@@ -46,11 +45,6 @@ namespace QUADETRA.DataOutIn.Tests
         public void Dispose()
         {
             Environment.CurrentDirectory = cwd;
-        }
-
-        private static LoginInfo Login(FormMain form, string panel)
-        {
-            return ((ILoginClient)Ui.Find<Panel>(form, panel).Controls[0]).LoginBaseInfo.CurrLoginInfo;
         }
 
         private static void Fixture(LoginInfo info, string table, string create)

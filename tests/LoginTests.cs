@@ -79,7 +79,7 @@ namespace QUADETRA.DataOutIn.Tests
             using (FormMain form = Ui.Start())
             {
                 Ui.Click(form, "radioBtnMySqlDataFrom");
-                LoginInfo info = ((ILoginClient)Ui.Find<Panel>(form, "pnlFrom").Controls[0]).LoginBaseInfo.CurrLoginInfo;
+                LoginInfo info = Ui.Login(form, "pnlFrom");
                 DbBase db = new DbBase();
                 db.ExcuteSql("DROP TABLE IF EXISTS probe_t", info);
                 db.ExcuteSql("CREATE TABLE probe_t (id INT, name VARCHAR(20))", info);

@@ -1,6 +1,8 @@
 using System;
 using System.Reflection;
 using System.Windows.Forms;
+using QUADETRA.DataOutIn.Driver;
+using QUADETRA.DataOutIn.LoginControls;
 using Xunit;
 
 // The tests share one display and one set of databases.
@@ -24,6 +26,12 @@ namespace QUADETRA.DataOutIn.Tests
         public static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>The login that the control in the named panel edits.</summary>
+        public static LoginInfo Login(Control form, string panel)
+        {
+            return ((ILoginClient)Find<Panel>(form, panel).Controls[0]).LoginBaseInfo.CurrLoginInfo;
         }
 
         public static void Click(Control root, string name)

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Text;
 using QUADETRA.DataOutIn.SqlCommand;
 
 namespace QUADETRA.DataOutIn.SqlScript
@@ -111,22 +110,19 @@ namespace QUADETRA.DataOutIn.SqlScript
         /// </summary>
         public string CreateScriptSql(List<ColumnInfo> columns, string dbName, string table, string tableComments)
         {
-            StringBuilder sb = new StringBuilder();
+            List<string> lines = new List<string>();
             List<string> keys = new List<string>();
-            sb.AppendLine("CREATE TABLE " + dialect.Name(table) + " (");
-            for (int i = 0; i < columns.Count; i++)
+            foreach (ColumnInfo col in columns)
             {
-                ColumnInfo col = columns[i];
+                lines.Add("  " + dialect.Name(col.COLUMN_NAME) + " " + GetColumnType(col) + (col.NULLABLE ? "" : " NOT NULL") + GetColumnComment(col));
                 if (col.PRIMARY_KEY)
                     keys.Add(dialect.Name(col.COLUMN_NAME));
-                sb.Append("  " + dialect.Name(col.COLUMN_NAME) + " " + GetColumnType(col) + (col.NULLABLE ? "" : " NOT NULL") + GetColumnComment(col));
-                sb.AppendLine(i < columns.Count - 1 || keys.Count > 0 ? "," : "");
             }
             if (keys.Count > 0)
-                sb.AppendLine("  PRIMARY KEY (" + string.Join(", ", keys) + ")");
-            sb.Append(")");
-            sb.Append(GetComments(columns, table, tableComments));
-            return sb.ToString();
+                lines.Add("  PRIMARY KEY (" + string.Join(", ", keys) + ")");
+            return "CREATE TABLE " + dialect.Name(table) + " (" + Environment.NewLine
+                + string.Join("," + Environment.NewLine, lines) + Environment.NewLine
+                + ")" + GetComments(columns, table, tableComments);
         }
 
         /// <summary>
