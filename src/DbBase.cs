@@ -132,8 +132,8 @@ namespace QUADETRA.DataOutIn
 
         #endregion
         /// <summary>
-        /// The connection is left open here because the reader needs it while rows are read;
-        /// callers close the reader when done.
+        /// The connection stays open while rows are read and closes with the reader; callers close
+        /// the reader when done.
         /// </summary>
         public IDataReader GetReader(string sqlGet, LoginInfo info)
         {
@@ -145,13 +145,20 @@ namespace QUADETRA.DataOutIn
                 if (object.Equals(cmd, null))
                     return null;
                 cmd.CommandText = sqlGet;
-                dr = cmd.ExecuteReader();
+                dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 return dr;
             }
             catch (Exception ex)
             {
+                if (!object.Equals(cmd, null))
+                    cmd.Connection.Close();
                 throw ex;
                 
+            }
+            finally
+            {
+                if (!object.Equals(cmd, null))
+                    cmd.Dispose();
             }
         }
 
@@ -163,7 +170,7 @@ namespace QUADETRA.DataOutIn
                 cmd = GetCommand(sqlGet, CommandType.StoredProcedure, null,info);
                 if (object.Equals(cmd, null))
                     return null;
-                IDataReader dr = cmd.ExecuteReader();
+                IDataReader dr = cmd.ExecuteReader(CommandBehavior.CloseConnection);
                 return dr;
             }
             catch (Exception)
@@ -174,8 +181,7 @@ namespace QUADETRA.DataOutIn
         }
 
         /// <summary>
-        /// On any read failure this returns an empty list, so an export over an unreachable source
-        /// writes only the header.
+        /// A read failure is thrown on, so an export over an unreachable source stops there.
         /// </summary>
         public List<string> GetTables(LoginInfo info)
         {
@@ -192,7 +198,7 @@ namespace QUADETRA.DataOutIn
             }
             catch
             {
-                return tables;
+                throw;
             }
             finally
             {
@@ -237,13 +243,13 @@ namespace QUADETRA.DataOutIn
 
         /// <summary>
         /// The condition 1=-1 is never true, so no rows come back, only the column metadata from
-        /// GetSchemaTable. The table name goes into the SQL text as given.
+        /// GetSchemaTable. The table name goes into the SQL text as the source's dialect writes it.
         /// </summary>
         public List<ColumnInfo> GetColumnInfos(LoginInfo info, string table)
         {
             IDataReader rd = null;
             List<ColumnInfo> cols = null;
-            string script = "SELECT * FROM "+table+" WHERE 1=-1";
+            string script = "SELECT * FROM "+CommandFactory.CreateCommand(info.DbType).Name(table)+" WHERE 1=-1";
             IBuiderSqlScript builder = BuiderSqlScriptFactory.CreateBuiderSqlScript(info.DbType);
             try
             {
@@ -267,13 +273,13 @@ namespace QUADETRA.DataOutIn
 
         }
         /// <summary>
-        /// Returns null when the comment query fails.
+        /// Returns an empty list when the comment query fails, so the table goes on without them.
         /// </summary>
         public List<ColumnInfo> GetColumnsComment(LoginInfo info, string table)
         {
             IDataReader rd = null;
             string script = "";
-            List<ColumnInfo> cols = null;
+            List<ColumnInfo> cols = new List<ColumnInfo>();
             IBuiderSqlScript builder = BuiderSqlScriptFactory.CreateBuiderSqlScript(info.DbType);
             script = builder.GetCreateColumnsCommentSql(table);
             try
@@ -323,13 +329,13 @@ namespace QUADETRA.DataOutIn
         }
 
         /// <summary>
-        /// Returns null when the key query fails.
+        /// Returns an empty list when the key query fails, so the table goes on without a key.
         /// </summary>
         public List<string> GetTableKeys(LoginInfo info, string table)
         {
             IDataReader rd = null;
             string script = "";
-            List<string> keys = null;
+            List<string> keys = new List<string>();
             IBuiderSqlScript builder = BuiderSqlScriptFactory.CreateBuiderSqlScript(info.DbType);
             script = builder.GetCreateTableKeysSql(table);
             try
@@ -372,13 +378,22 @@ namespace QUADETRA.DataOutIn
         /// </summary>
         public string GetInsertValueSql(LoginInfo info, string table, LoginDbType toType)
         {
-            string sql = "SELECT * FROM "+table;
+            string sql = "SELECT * FROM "+CommandFactory.CreateCommand(info.DbType).Name(table);
             IDataReader rd = GetReader(sql,info);
-            ICommand command = CommandFactory.CreateCommand( toType);
-            string insert = command.GetInsertValueSql(rd,table);
-            rd.Close();
-            rd.Dispose();
-            return insert;
+            try
+            {
+                ICommand command = CommandFactory.CreateCommand( toType);
+                string insert = command.GetInsertValueSql(rd,table);
+                return insert;
+            }
+            finally
+            {
+                if (!object.Equals(rd, null))
+                {
+                    rd.Close();
+                    rd.Dispose();
+                }
+            }
         }
 
         /// <summary>
@@ -482,6 +497,7 @@ namespace QUADETRA.DataOutIn
                     File.Delete(filePath);
                 }
                 File.AppendAllText(filePath, sb.ToString());
+                return true;
             }
             #endregion
             return false;

@@ -58,8 +58,14 @@ namespace QUADETRA.DataOutIn
                 btnExcute.Enabled=true;
                 return;
             }
-            ExcuteDataOut(GetLoginControlFrom().LoginBaseInfo.CurrLoginInfo, GetLoginControlTo().LoginBaseInfo.CurrLoginInfo);
-            btnExcute.Enabled=true;
+            try
+            {
+                ExcuteDataOut(GetLoginControlFrom().LoginBaseInfo.CurrLoginInfo, GetLoginControlTo().LoginBaseInfo.CurrLoginInfo);
+            }
+            finally
+            {
+                btnExcute.Enabled=true;
+            }
         }
 
 
@@ -76,11 +82,15 @@ namespace QUADETRA.DataOutIn
             // or To ending.
             if (rbnSender.Name.Contains("From"))
             {
+                if (pnlFrom.Controls.Count > 0)
+                    pnlFrom.Controls[0].Dispose();
                 pnlFrom.Controls.Clear();
                 pnlFrom.Controls.Add(control);
             }
             if (rbnSender.Name.Contains("To"))
             {
+                if (pnlTo.Controls.Count > 0)
+                    pnlTo.Controls[0].Dispose();
                 pnlTo.Controls.Clear();
                 pnlTo.Controls.Add(control);
             }
@@ -114,9 +124,15 @@ namespace QUADETRA.DataOutIn
                 return;
             } 
             DbBase db = new DbBase();
-            db.OutDataToDb(GetLoginControlFrom().LoginBaseInfo.CurrLoginInfo, GetLoginControlTo().LoginBaseInfo.CurrLoginInfo);
-            progressBar1.Enabled=true;
-            progressBar1.Visible = false;
+            try
+            {
+                db.OutDataToDb(GetLoginControlFrom().LoginBaseInfo.CurrLoginInfo, GetLoginControlTo().LoginBaseInfo.CurrLoginInfo);
+            }
+            finally
+            {
+                progressBar1.Enabled=true;
+                progressBar1.Visible = false;
+            }
         }
         #endregion
     }

@@ -38,6 +38,7 @@ namespace QUADETRA.DataOutIn.Tests
             }
             Fixture(mysql, "emp_t", "CREATE TABLE emp_t (id INT NOT NULL PRIMARY KEY, name VARCHAR(50) COMMENT '名称',"
                 + " hired DATETIME, salary DECIMAL(10,2)) COMMENT='员工'");
+            Fixture(mysql, "`order`", "CREATE TABLE `order` (id INT NOT NULL PRIMARY KEY, name VARCHAR(50), hired DATETIME, salary DECIMAL(10,2))");
             Fixture(oracle, "EMP_T", "CREATE TABLE EMP_T (ID NUMBER(10) NOT NULL PRIMARY KEY, NAME VARCHAR2(50) COMMENT '名称',"
                 + " HIRED DATE, SALARY NUMBER(10,2)) COMMENT='员工'");
         }
@@ -72,6 +73,15 @@ namespace QUADETRA.DataOutIn.Tests
                 }
             }
             return rows;
+        }
+
+        private int Connections()
+        {
+            using (IDataReader rd = new DbBase().GetReader("SHOW STATUS LIKE 'Threads_connected'", mysql))
+            {
+                rd.Read();
+                return Convert.ToInt32(rd[1]);
+            }
         }
 
         /// <summary>Presses 执行 after probing both logins; answer handles the save dialog.</summary>
@@ -124,12 +134,15 @@ namespace QUADETRA.DataOutIn.Tests
         }
 
         [Fact]
-        public void MySqlToMySqlReusesTheTableAndGivesBackItsRows()
+        public void MySqlToMySqlReusesTheTablesAndGivesBackTheirRows()
         {
             List<string> rows = Rows(mysql, "emp_t");
+            List<string> orders = Rows(mysql, "`order`");
             string script = Export("MySqlData", "MySqlData");
             Assert.Contains("CREATE TABLE `emp_t`", script);
             Assert.Equal(rows, Load(script, "emp_t"));
+            // Load left the login on the loaded database.
+            Assert.Equal(orders, Rows(mysql, "`order`"));
         }
 
         [Fact]
@@ -166,17 +179,21 @@ namespace QUADETRA.DataOutIn.Tests
         }
 
         [Fact]
-        public void CancelWritesNothingAndAnUnreadableSourceGivesTheHeaderAlone()
+        public void SaveReportsSuccessOnConnectionsItClosesWhileCancelAndAnUnreadableSourceWriteNothing()
         {
-            Excute("MySqlData", "OracleClient", dialog => dialog.CancelButton.PerformClick());
-            Assert.Empty(Directory.GetFiles(folder));
+            // A host name of its own gives these logins a connection pool of their own.
+            mysql.Host = "localhost";
+            int connections = Connections();
+            bool saved = false;
+            Assert.True(Ui.WithDialog(() => saved = new DbBase().OutDataToDb(mysql, oracle), Save));
+            Assert.True(saved);
+            Assert.Equal(connections, Connections());
+            File.Delete("orcl.sql");
 
+            Excute("MySqlData", "OracleClient", dialog => dialog.CancelButton.PerformClick());
             mysql.PassWord = "wrong";
-            Assert.True(Ui.WithDialog(() => new DbBase().OutDataToDb(mysql, oracle), Save));
-            string[] lines = File.ReadAllLines("orcl.sql");
-            Assert.Equal(new[] { "/*", " Source Server   :127.0.0.1", " Source Database :orcl" }, new[] { lines[0], lines[1], lines[2] });
-            Assert.Equal(new[] { "*/", "", "ALTER SESSION SET CONSTRAINTS = DEFERRED;" }, new[] { lines[4], lines[5], lines[6] });
-            Assert.Equal(7, lines.Length);
+            Assert.False(Ui.WithDialog(() => Assert.ThrowsAny<Exception>(() => new DbBase().OutDataToDb(mysql, oracle)), Save));
+            Assert.Empty(Directory.GetFiles(folder));
         }
     }
 }

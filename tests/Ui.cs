@@ -61,8 +61,14 @@ namespace QUADETRA.DataOutIn.Tests
                 answer(dialog);
             };
             timer.Start();
-            action();
-            timer.Stop();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Stop();
+            }
             return seen;
         }
 

@@ -8,5 +8,6 @@ namespace QUADETRA.DataOutIn.SqlCommand
     public interface ICommand
     {
         string GetInsertValueSql(IDataReader rd, string table);
+        string Name(string name);
     }
 }

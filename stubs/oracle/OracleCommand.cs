@@ -21,6 +21,7 @@ namespace System.Data.OracleClient
         public IDataParameterCollection Parameters { get { return inner.Parameters; } }
         public int ExecuteNonQuery() { return inner.ExecuteNonQuery(); }
         public IDataReader ExecuteReader() { return inner.ExecuteReader(); }
+        public IDataReader ExecuteReader(CommandBehavior behavior) { return inner.ExecuteReader(behavior); }
         public void Dispose() { inner.Dispose(); }
 
         public IDbTransaction Transaction { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
@@ -28,7 +29,6 @@ namespace System.Data.OracleClient
         public UpdateRowSource UpdatedRowSource { get { throw new NotSupportedException(); } set { throw new NotSupportedException(); } }
         public void Cancel() { throw new NotSupportedException(); }
         public IDbDataParameter CreateParameter() { throw new NotSupportedException(); }
-        public IDataReader ExecuteReader(CommandBehavior behavior) { throw new NotSupportedException(); }
         public object ExecuteScalar() { throw new NotSupportedException(); }
         public void Prepare() { throw new NotSupportedException(); }
     }
