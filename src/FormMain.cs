@@ -105,13 +105,13 @@ namespace QUADETRA.DataOutIn
         /// Runs the login probe for a login control and stores the result on it; the export later
         /// checks that state.
         /// </summary>
-        public void Excute(Driver.LoginInfo info, ILoginClient client)
+        public void Excute(LoginInfo info, ILoginClient client)
         {
             DbBase db = new DbBase();
             client.State = db.LoginDb(info);
         }
 
-        public void ExcuteDataOut(LoginInfo form,LoginInfo to)
+        public void ExcuteDataOut(LoginInfo from,LoginInfo to)
         {
             progressBar1.Visible=true;
             progressBar1.Enabled=true;

@@ -8,6 +8,6 @@ namespace QUADETRA.DataOutIn.LoginControls
     public interface ILoginService
     {
         void Excute(LoginInfo info, ILoginClient client);
-        void ExcuteDataOut(LoginInfo form, LoginInfo to);
+        void ExcuteDataOut(LoginInfo from, LoginInfo to);
     }
 }
