@@ -409,7 +409,7 @@ namespace QUADETRA.DataOutIn
             dlg.FileName = to.DataBase + ".sql";
             string script = "";
             string tableComments = "";
-            string forgeinEnable = GetForeignEnableFalseSql(to.DbType);
+            string foreignEnable = GetForeignEnableFalseSql(to.DbType);
             sb.AppendLine("/*");
             sb.AppendLine(" Source Server   :" + to.Host + "");
             sb.AppendLine(" Source Database :" + to.DataBase + "");
@@ -418,7 +418,7 @@ namespace QUADETRA.DataOutIn
             sb.AppendLine();
             // The foreign-key statement goes ahead of every table, so tables and their rows can
             // follow in list order rather than dependency order.
-            sb.AppendLine(forgeinEnable);
+            sb.AppendLine(foreignEnable);
             List<ColumnInfo> cols = null;
             List<string> tableKeys = null;
             List<ColumnInfo> comments = null;
